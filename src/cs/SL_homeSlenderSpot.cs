@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class SL_homeSlenderSpot : MonoBehaviour 
+{
+	void OnDrawGizmos () 
+	{
+		
+	}
+}

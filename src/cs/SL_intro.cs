@@ -1,0 +1,31 @@
+using UnityEngine;
+using System.Collections;
+
+public class SL_intro : MonoBehaviour 
+{
+	public Renderer fadePlane;
+	public Color inColor;
+	public Color outColor;
+	
+	public bool fading = true;
+	
+	IEnumerator Start()
+	{
+		yield return new WaitForSeconds(4);
+		fading = true;
+		yield return new WaitForSeconds(4);
+		Application.LoadLevel("slender_clone");
+	}
+	
+	void Update()
+	{
+		if(fading)
+		{
+			fadePlane.material.color = Color.Lerp(fadePlane.material.color, inColor, Time.fixedDeltaTime*1);
+		}
+		else
+		{
+			fadePlane.material.color = Color.Lerp(fadePlane.material.color, outColor, Time.fixedDeltaTime*1);
+		}
+	}
+}
