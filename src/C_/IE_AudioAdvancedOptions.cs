@@ -1,0 +1,12 @@
+using UnityEngine;
+
+[System.Serializable]
+public class IE_AudioAdvancedOptions {
+	public string id = "null";
+	public float minRange = 10;
+	public float maxRange = 50;
+	public bool lowPassFilderEnabled;
+	public bool reverbFilterEnabled;
+	public AnimationCurve dryLevel;
+	public AnimationCurve reverbLevel;
+}
