@@ -254,6 +254,7 @@ public class SL_master : MonoBehaviour {
         photo06 = PlayerPrefs.GetInt("photo06");
         if (photo01 == 1 && photo02 == 1 && photo03 == 1 && photo04 == 1 && photo05 == 1 && photo06 == 1 && PlayerPrefs.GetInt("EXTRAS_lamp") == 0) {
             PlayerPrefs.SetInt("EXTRAS_lamp", 1);
+            EXTRAS_lamp = 1;
         }
         firstVisit = false;
     }
