@@ -45,6 +45,7 @@ public class Host
 				Engine.click = rest;
 				Frames(1);
 				if (Engine.click != null) output.WriteLine("no button " + rest);
+				else foreach (string shown in Engine.screen) output.WriteLine(shown);
 				Engine.click = null;
 				break;
 			case "slide": Engine.slide = Number(word[1]); Frames(1); break;

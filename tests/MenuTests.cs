@@ -94,7 +94,7 @@ public class MenuTests
 	[Fact]
 	public void ExtrasStayLockedUntilEarnedThenToggleAndShowTheFoundPhotos() {
 		using (Play p = new Play()) {
-			string locked = p.Do("wait 2; click Extras; look");
+			string locked = p.Do("wait 2; click Extras");
 			Assert.Equal(3, locked.Split('\n').Count(l => l.StartsWith("[button] ???")));
 			Assert.Equal(6, locked.Split('\n').Count(l => l.StartsWith("[button] noPhoto")));
 		}

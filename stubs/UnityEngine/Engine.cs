@@ -41,6 +41,7 @@ namespace UnityEngine
 		public static void Load(string level) {
 			foreach (GameObject g in objects.ToArray()) if (g.transform.parent == null && !g.kept) g.Kill();
 			Application.loadedLevelName = level;
+			screen.Clear();
 			buildLevel(level);
 			foreach (MonoBehaviour b in Behaviours(true)) Call(b, "OnLevelWasLoaded", null);
 		}
