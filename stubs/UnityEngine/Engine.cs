@@ -154,10 +154,12 @@ namespace UnityEngine
 
 		static void Tell(Tuple<Collider, Collider> p, string message) {
 			if (p.Item1.gone || p.Item2.gone || !p.Item1.gameObject.activeInHierarchy || !p.Item2.gameObject.activeInHierarchy) return;
-			foreach (Component c in p.Item1.gameObject.components.ToArray())
-				if (c is MonoBehaviour && ((MonoBehaviour)c).enabled) Engine.Call((MonoBehaviour)c, message, p.Item2);
-			foreach (Component c in p.Item2.gameObject.components.ToArray())
-				if (c is MonoBehaviour && ((MonoBehaviour)c).enabled) Engine.Call((MonoBehaviour)c, message, p.Item1);
+			Tell(p.Item1.gameObject, message, p.Item2);
+			Tell(p.Item2.gameObject, message, p.Item1);
+		}
+
+		static void Tell(GameObject to, string message, Collider other) {
+			foreach (MonoBehaviour b in to.GetComponents<MonoBehaviour>()) if (b.enabled) Engine.Call(b, message, other);
 		}
 	}
 
