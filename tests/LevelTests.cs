@@ -203,9 +203,11 @@ public class LevelTests
 			Assert.Contains("[text] You felt to deatH", fall);
 			Assert.Contains("[played] dieFX", fall);
 			Assert.False(SL_Game.instance.alive);
-			Assert.DoesNotContain("scene: SL_menu", p.Do("wait 6"));
+			Assert.Equal(60, Camera.main.fieldOfView);
+			Play.Near(1, 0, Camera.main.transform.forward);
+			Assert.DoesNotContain("scene: SL_menu", p.Do("wait 7.5"));
 			Assert.True(Play.Find<Renderer>("darkScreen").material.color.a > 0.9f);
-			Assert.Contains("scene: SL_menu", p.Do("wait 2.5"));
+			Assert.Contains("scene: SL_menu", p.Do("wait 1.5"));
 		}
 	}
 

@@ -24,6 +24,7 @@ public class SL_Player : MonoBehaviour
 	private Transform slenderTargeter;
 	private Light slenderLight;
 	private bool counting;
+	private bool caught;
 	
 	public bool insideBuilding;
 	
@@ -69,7 +70,7 @@ public class SL_Player : MonoBehaviour
 			playFootstep();
 		}
 		
-		if(!SL_Game.instance.alive && !SL_Game.instance.gameEnded)
+		if(caught && !SL_Game.instance.alive && !SL_Game.instance.gameEnded)
 		{
 			slenderTargeter.LookAt(slendersHead.transform);
 			
@@ -116,6 +117,7 @@ public class SL_Player : MonoBehaviour
 		if(other.name == "slenderBodyCollider")
 		{
 			SL_Game.instance.alive = false;
+			caught = true;
 			SL_flashLight.instance.turnOff();
 			cameraHolder.animation.Stop();
 			
