@@ -182,7 +182,7 @@ static class Scenes
 		slenderScript.pawn = bone;
 		foreach (string n in new[] { "Armature", "ROOT", "tail1", "tail2", "neck", "head" }) bone = Make(n, bone, 0, n == "head" ? 1.5f : 0, 0);
 		Make("slenderLight", slender, 0, 3, 0).AddComponent<Light>().intensity = 0.5f;
-		slenderScript.deathColllider = Trigger(Make("slenderBodyCollider", slender), 1).GetComponent<Collider>();
+		slenderScript.deathCollider = Trigger(Make("slenderBodyCollider", slender), 1).GetComponent<Collider>();
 		slenderScript.mainCameraObject = cam.GetComponent<Camera>();
 
 		SL_Game game = Make("SL_Game").AddComponent<SL_Game>();

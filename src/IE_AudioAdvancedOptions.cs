@@ -5,7 +5,7 @@ public class IE_AudioAdvancedOptions {
 	public string id = "null";
 	public float minRange = 10;
 	public float maxRange = 50;
-	public bool lowPassFilderEnabled;
+	public bool lowPassFilterEnabled;
 	public bool reverbFilterEnabled;
 	public AnimationCurve dryLevel;
 	public AnimationCurve reverbLevel;

@@ -15,7 +15,7 @@ public class SL_Player : MonoBehaviour
 	
 	float footStepFrequency;
 	float footStepFrequencyTarget;
-	float footSetpCounter = 50f;
+	float footStepCounter = 50f;
 	
 	public Component[] toDeactivateOnDeath;
 	
@@ -61,12 +61,12 @@ public class SL_Player : MonoBehaviour
 		
 		footStepFrequency = Mathf.Lerp(footStepFrequency, footStepFrequencyTarget, Time.fixedDeltaTime*5);
 		
-		footSetpCounter -= 1;
-		if(footSetpCounter<=0) footSetpCounter = 50;
+		footStepCounter -= 1;
+		if(footStepCounter<=0) footStepCounter = 50;
 		
-		if(footSetpCounter<=footStepFrequency)
+		if(footStepCounter<=footStepFrequency)
 		{
-			footSetpCounter = 50;
+			footStepCounter = 50;
 			playFootstep();
 		}
 		

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class SL_master : MonoBehaviour {
     public static SL_master instance;
-    public Resolution CURRRES;
+    public Resolution currentResolution;
     public Resolution[] resolutions;
     public int EXTRAS_hud;
     public int EXTRAS_blackwhite;
@@ -35,16 +35,16 @@ public class SL_master : MonoBehaviour {
         //GET RESOLUTIONS
         resolutions = Screen.resolutions;
         if (!PlayerPrefs.HasKey("RESSET")) {            
-            CURRRES = resolutions[resolutions.Length - 1];
-            Screen.SetResolution(CURRRES.width, CURRRES.height, true);
-            PlayerPrefs.SetInt("resX", CURRRES.width);
-            PlayerPrefs.SetInt("resY", CURRRES.height);
+            currentResolution = resolutions[resolutions.Length - 1];
+            Screen.SetResolution(currentResolution.width, currentResolution.height, true);
+            PlayerPrefs.SetInt("resX", currentResolution.width);
+            PlayerPrefs.SetInt("resY", currentResolution.height);
             PlayerPrefs.SetInt("RESSET", 1);
         }
         else if (PlayerPrefs.HasKey("RESSET")) {
-            CURRRES.width = PlayerPrefs.GetInt("resX");
-            CURRRES.height = PlayerPrefs.GetInt("resY");
-            Screen.SetResolution(CURRRES.width, CURRRES.height, true);
+            currentResolution.width = PlayerPrefs.GetInt("resX");
+            currentResolution.height = PlayerPrefs.GetInt("resY");
+            Screen.SetResolution(currentResolution.width, currentResolution.height, true);
         }
 
         if (!PlayerPrefs.HasKey("DOF")) {
@@ -324,9 +324,9 @@ public class SL_master : MonoBehaviour {
     }
 
     public void setScreenResolution(int x, int y) {
-        CURRRES.width = x; CURRRES.height = y;
-        Screen.SetResolution(CURRRES.width, CURRRES.height, true);
-        PlayerPrefs.SetInt("resX", CURRRES.width);
-        PlayerPrefs.SetInt("resY", CURRRES.height);
+        currentResolution.width = x; currentResolution.height = y;
+        Screen.SetResolution(currentResolution.width, currentResolution.height, true);
+        PlayerPrefs.SetInt("resX", currentResolution.width);
+        PlayerPrefs.SetInt("resY", currentResolution.height);
     }
 }

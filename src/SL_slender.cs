@@ -13,7 +13,7 @@ public class SL_slender : MonoBehaviour {
     public GameObject[] spotRoots;
 
     bool chasingCoroutine = false;
-    public Collider deathColllider;
+    public Collider deathCollider;
 
     int chasingTime;
     int basicChasingTime;
