@@ -97,18 +97,18 @@ public class SL_Player : MonoBehaviour
 		{
 			slenderTargeter.LookAt(endGameFlare.transform);
 			
-			Quaternion slenderRotation = Quaternion.Lerp(Camera.main.transform.rotation, slenderTargeter.rotation, Time.fixedDeltaTime*8f);
-			Camera.main.transform.rotation = slenderRotation;
+			Quaternion flareRotation = Quaternion.Lerp(Camera.main.transform.rotation, slenderTargeter.rotation, Time.fixedDeltaTime*8f);
+			Camera.main.transform.rotation = flareRotation;
 		}
 	}
 	
 	public void playFootstep()
 	{
-		float volumeTick = Random.Range(8,12)*0.1f;
+		float pitch = Random.Range(8,12)*0.1f;
 		
 		if(SL_Game.instance.alive && controller.isGrounded)
 		{
-			IE_SoundPlayer.instance.playSound(footstepDirt, 0.9f, gameObject.transform, false, false, false, volumeTick);
+			IE_SoundPlayer.instance.playSound(footstepDirt, 0.9f, gameObject.transform, false, false, false, pitch);
 		}
 	}
 	

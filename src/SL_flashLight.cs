@@ -96,14 +96,14 @@ public class SL_flashLight : MonoBehaviour
 		{
 			while (true)
 			{
-				int itmp = Mathf.RoundToInt(lightMultiplier*2);
+				int energyDrain = Mathf.RoundToInt(lightMultiplier*2);
 				
-				if(itmp<1)
+				if(energyDrain<1)
 				{
-					itmp = 1;
+					energyDrain = 1;
 				}
 				
-				if (flashl.enabled == true) energy = energy - itmp;
+				if (flashl.enabled == true) energy = energy - energyDrain;
 				
 				if (energy <= 0)
 				{

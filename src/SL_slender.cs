@@ -25,7 +25,7 @@ public class SL_slender : MonoBehaviour {
 
     public int agro = 10;
 
-    float tmpDistance = 9999;	
+    float playerDistance = 9999;	
 	void Start () {
         instance = this;        
         noise = Camera.main.GetComponent<DistortionAndNoise>();        
@@ -59,11 +59,11 @@ public class SL_slender : MonoBehaviour {
 
         if (playerObject != null && SL_Game.instance.alive)
         {            
-            tmpDistance = Vector3.Distance(gameObject.transform.position, playerObject.transform.position);
-            if (tmpDistance < 30 && !tricking)
+            playerDistance = Vector3.Distance(gameObject.transform.position, playerObject.transform.position);
+            if (playerDistance < 30 && !tricking)
             {
-                noise.grainIntensityMax = (1.5f - (tmpDistance * 0.1f)) * 1.7f;
-                noise.distortionAmplitudeScale = (1.5f - (tmpDistance * 0.1f)) * 0.05f;
+                noise.grainIntensityMax = (1.5f - (playerDistance * 0.1f)) * 1.7f;
+                noise.distortionAmplitudeScale = (1.5f - (playerDistance * 0.1f)) * 0.05f;
             }
             else
             {
@@ -85,7 +85,7 @@ public class SL_slender : MonoBehaviour {
                     StartCoroutine("backStab");
                 }
             }
-            else if (pawn.renderer.isVisible && (tmpDistance < 30) && !chasingCoroutine && !chasing) {
+            else if (pawn.renderer.isVisible && (playerDistance < 30) && !chasingCoroutine && !chasing) {
                 StartCoroutine("countToChase");
             }
         }
@@ -121,7 +121,7 @@ public class SL_slender : MonoBehaviour {
         Debug.Log("executing haunt: "+type);
         if (!SL_Player.instance.insideBuilding)
         {
-            if (pawn.renderer.isVisible && tmpDistance <30) {
+            if (pawn.renderer.isVisible && playerDistance <30) {
                 Debug.Log("Im visible for player - cant trick!");            
             }else{
                 if (type == "HIDE")
@@ -242,9 +242,9 @@ public class SL_slender : MonoBehaviour {
     }
     public IEnumerator hauntLottery() {
         while (true) {
-            int tmp = Random.Range(0, 100);            
-            Debug.Log("lottery: "+tmp);
-            if (tmp > 100 - agro) {
+            int ticket = Random.Range(0, 100);            
+            Debug.Log("lottery: "+ticket);
+            if (ticket > 100 - agro) {
                 haunt();
                 yield return new WaitForSeconds(nextHauntTimerBase);
             }
