@@ -12,7 +12,7 @@ public class SL_goalRandom : MonoBehaviour
 		{
 			if(i!=ticket)
 			{
-				Destroy(goals[i].gameObject);
+				Destroy(goals[i]);
 			}
 		}
 	}

@@ -127,8 +127,7 @@ public class SL_slender : MonoBehaviour {
                 if (type == "HIDE")
                 {
                     Debug.Log("hide");
-                    Vector3 farPos = new Vector3(0, 0, 100);
-                    gameObject.transform.position = farPos;
+                    gameObject.transform.position = new Vector3(0, 0, 100);
                 }
                 if (type == "CHASE")
                 {
@@ -136,16 +135,12 @@ public class SL_slender : MonoBehaviour {
                 }
                 if (type == "FACE")
                 {
-                    Vector3 nextPoint = Vector3.zero;
-                    nextPoint = playerObject.transform.position + playerObject.transform.forward * 30;
-                    gameObject.transform.position = nextPoint;
+                    gameObject.transform.position = playerObject.transform.position + playerObject.transform.forward * 30;
                     gameObject.transform.LookAt(playerObject.transform);
                 }
                 if (type == "SPY")
                 {
-                    Vector3 nextPoint = Vector3.zero;
-                    nextPoint = playerObject.transform.position - playerObject.transform.forward * 10;
-                    gameObject.transform.position = nextPoint;
+                    gameObject.transform.position = playerObject.transform.position - playerObject.transform.forward * 10;
                     gameObject.transform.LookAt(playerObject.transform);
                 }
                 if (type == "TRICK")
@@ -167,7 +162,7 @@ public class SL_slender : MonoBehaviour {
                     GameObject spotObject = spots[nextSpot].gameObject;
                     if (!spotObject.renderer.isVisible)
                     {
-                        gameObject.transform.position = spotObject.gameObject.transform.position;
+                        gameObject.transform.position = spotObject.transform.position;
                     }
                     else
                     {                        
@@ -177,7 +172,7 @@ public class SL_slender : MonoBehaviour {
                             spotObject = spots[nextSpot].gameObject;
                             if (!spotObject.renderer.isVisible)
                             {
-                                gameObject.transform.position = spotObject.gameObject.transform.position;
+                                gameObject.transform.position = spotObject.transform.position;
                                 break;
                             }
                         }
@@ -228,9 +223,7 @@ public class SL_slender : MonoBehaviour {
     IEnumerator backStab() {
         backStabing = true;
         yield return new WaitForSeconds(1);
-        Vector3 tmpPos = Vector3.zero;
-        tmpPos = playerObject.transform.position - playerObject.transform.forward * 2;
-        gameObject.transform.position = tmpPos;
+        gameObject.transform.position = playerObject.transform.position - playerObject.transform.forward * 2;
         gameObject.transform.LookAt(playerObject.transform);
         RaycastHit hit = new RaycastHit();
         if (Physics.Raycast(transform.position, -transform.up, out hit))

@@ -16,7 +16,7 @@ public class SL_triggerZone : MonoBehaviour {
 	}
     void OnTriggerEnter(Collider other) {
         if (other.name == "PLAYER") {
-            ambientLowPassFilter.cutoffFrequency = (float)ambientLowPassFilterValue;
+            ambientLowPassFilter.cutoffFrequency = ambientLowPassFilterValue;
             if (changeFootsteps) {
                 SL_Player.instance.footstepDirt = footstepsClip;
             }
