@@ -54,6 +54,7 @@ public class SL_doorsState : MonoBehaviour
 	
 	public void resetAnims()
 	{
+		StopAllCoroutines();
 		foreach(AnimationState state in gameObject.animation)
 		{
 			state.speed = 1;

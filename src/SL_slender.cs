@@ -158,7 +158,7 @@ public class SL_slender : MonoBehaviour {
                     SL_homeSlenderSpot[] spots = spotRoot.GetComponentsInChildren<SL_homeSlenderSpot>();
                     Debug.Log("Found:" + spots.Length);
 
-                    int nextSpot = Random.Range(0, spots.Length - 1);
+                    int nextSpot = Random.Range(0, spots.Length);
                     GameObject spotObject = spots[nextSpot].gameObject;
                     if (!spotObject.renderer.isVisible)
                     {
@@ -168,7 +168,7 @@ public class SL_slender : MonoBehaviour {
                     {                        
                         for (int i = 0; i < 3; i++)
                         {
-                            nextSpot = Random.Range(0, spots.Length - 1);
+                            nextSpot = Random.Range(0, spots.Length);
                             spotObject = spots[nextSpot].gameObject;
                             if (!spotObject.renderer.isVisible)
                             {
@@ -237,7 +237,7 @@ public class SL_slender : MonoBehaviour {
         while (true) {
             int ticket = Random.Range(0, 100);            
             Debug.Log("lottery: "+ticket);
-            if (ticket > 100 - agro) {
+            if (ticket >= 100 - agro) {
                 haunt();
                 yield return new WaitForSeconds(nextHauntTimerBase);
             }

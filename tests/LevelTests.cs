@@ -122,6 +122,9 @@ public class LevelTests
 			Assert.InRange(door.animation["doorOpen"].normalizedTime, 1, 1.1f);
 			p.Do("wait 1.3");
 			Assert.InRange(door.animation["doorOpen"].normalizedTime, -0.1f, 0);
+			p.Do("hold W 1; key E; hold S 1; hold W 1; key E; wait 3.5");
+			Assert.True(door.opened);
+			Assert.InRange(door.animation["doorOpen"].normalizedTime, 1, 1.1f);
 		}
 	}
 
@@ -182,6 +185,11 @@ public class LevelTests
 			Assert.Contains("Im visible for player - cant trick!", p.Output);
 			Assert.Equal(30, Play.At("SLENDER").z);
 		}
+		using (Play p = Play.Level("GAMER")) {
+			p.Pages(1);
+			UnityEngine.Random.seed = 27;
+			Assert.Contains("lottery haunt", p.Do("wait 10"));
+		}
 	}
 
 	[Fact]
@@ -193,6 +201,11 @@ public class LevelTests
 			SL_slender.instance.agro = 20;
 			SL_slender.instance.haunt("SPY");
 			Play.Near(Play.At("SLENDER").x < 8 ? 6 : 10, 44, Play.At("SLENDER"));
+			SL_homeSlenderSpot[] spots = GameObject.Find("buildingSpots").GetComponentsInChildren<SL_homeSlenderSpot>();
+			spots[0].transform.position = spots[1].transform.position = new Vector3(8, 0, 60);
+			spots[2].transform.position = new Vector3(8, 0, 30);
+			for (int i = 0; i < 5; i++) SL_slender.instance.haunt("SPY");
+			Play.Near(8, 30, Play.At("SLENDER"));
 		}
 	}
 
@@ -263,6 +276,7 @@ public class LevelTests
 			SL_flashLight.instance.energy = 4500;
 			p.Do("wait 0.1");
 			Assert.Equal("battery01", Play.Find<Renderer>("battery").material.mainTexture.name);
+			Assert.Contains("[text] 1:0 [Playing]", p.Do("key Escape; wait 57; look"));
 		}
 		using (Play p = Play.Level("GAMER", "EXTRAS_hud=1")) {
 			Assert.Null(GameObject.Find("extrasGUI"));

@@ -44,7 +44,10 @@ public class MenuTests
 			Assert.Contains("[box] Who are you?\n[button] NOOB\n[button] GAMER\n[button] PARANORMAL", p.Do("wait 2; click newGame; look").Replace("\r", ""));
 			Assert.Contains("scene: SL_intro", p.Do("click " + button));
 			Assert.Equal(difficulty, p.Pref("DFCT"));
-			Assert.DoesNotContain("scene: slender_clone", p.Do("wait 7.9"));
+			p.Do("wait 3.9");
+			Assert.True(Play.Find<Renderer>("fadePlane").material.color.a < 0.1f);
+			Assert.DoesNotContain("scene: slender_clone", p.Do("wait 4"));
+			Assert.True(Play.Find<Renderer>("fadePlane").material.color.a > 0.9f);
 			Assert.Contains("scene: slender_clone", p.Do("wait 0.2"));
 		}
 	}

@@ -11,6 +11,7 @@ public class SoundPlayerTests
 			IE_SoundPlayer s = IE_SoundPlayer.instance;
 			AudioClip a = new AudioClip("a"), b = new AudioClip("b");
 			s.channels[2].locked = true;
+			s.channels[2].audioLowPassFilter.enabled = true;
 			s.playSound(a, 0.5f, null, false, false, false, 1);
 			s.playSound(b, 1, Play.Find<Transform>("SL_preloader"), true, true, false, 1.2f);
 			s.playSound(a, 1, null, false, false, true, 1);
@@ -19,6 +20,7 @@ public class SoundPlayerTests
 			Assert.True(s.channels[1].locked && s.channels[1].source.loop);
 			Assert.Equal(0.5f, s.channels[0].source.volume);
 			Assert.Equal(MADmusicPlayer.Instance.maxSFXVolume, s.channels[3].source.volume);
+			Assert.True(s.channels[2].audioLowPassFilter.enabled);
 			Assert.True(s.isNowPlaying(b));
 			s.stopSound(b);
 			Assert.False(s.isNowPlaying(b) || s.channels[1].locked);
